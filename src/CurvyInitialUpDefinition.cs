@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Marked Obsolete, so any use raises a compiler warning.
+/// </summary>
+[Obsolete]
+public enum CurvyInitialUpDefinition
+{
+    ControlPoint,
+    MinAxis,
+}
