@@ -28,10 +28,10 @@ public class BuyCarControl : MonoBehaviour,IEnhancedScrollerDelegate
     {
         if (_data != null)
         {
-            // The list holds dataNumberMuti copies of the car list, so this offset lands in a
-            // later copy and leaves room to scroll both ways; for example 5 cars with 3 copies
-            // gives 15 entries, and item 1 jumps to index 14.
-            scroller.JumpToDataIndex(_data.Count - 2 + item_i, 0, 0, true, EnhancedScroller.TweenType.immediate);
+            // Aims at the second copy of the car list, as the paint, wheel and skin lists do: the
+            // first cell shown is two before the car, so the car sits in the centre slot; for
+            // example 5 cars with item 1 jumps to index 4.
+            scroller.JumpToDataIndex(_data.Count / scroller.dataNumberMuti - 2 + item_i, 0, 0, true, EnhancedScroller.TweenType.immediate);
         }
     }
     /// <summary>

@@ -215,7 +215,7 @@ public class CarParkUICtrl : MonoBehaviour
 
     public void StartGame()
     {
-        if (ModeInfo.GetSington().gameMode == ModeInfo.GameMode.mission)
+        if (ModeInfo.GetSington().gameMode == NowGameMode.SandMode)
         {
             // A waiting mission starts from the map screen with the engine button hidden;
             // otherwise play resumes directly at the car.

@@ -75,8 +75,8 @@ public class LifeSlider : MonoBehaviour
     }
     public void AddLife(int Add)
     {
-        // Adding enables the first disabled cell. Removing disables the last cell if it is lit,
-        // otherwise the cell just before the first gap. Every change posts "CheckBuyState".
+        // Adding enables the first disabled cell. Removing disables one cell: the last if it is lit,
+        // otherwise the one just before the first gap. Every change posts "CheckBuyState".
         for (int i = 0; i < cells.Length; i++)
         {
             if (Add == 1&&cells[i].enabled==false)
@@ -93,6 +93,7 @@ public class LifeSlider : MonoBehaviour
                     cells[cells.Length - 1].transform.DOScale(new Vector3(0, 0, 0), 1);
                     cells[cells.Length - 1].enabled = false;
                     NotificationCenter.DefaultCenter.PostNotification(this, "CheckBuyState");
+                    break;
                 }
                 else if (cells[i].enabled == false&&i-1>=0)
                 {

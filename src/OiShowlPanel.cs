@@ -120,8 +120,13 @@ public class OiShowlPanel : MonoBehaviour
     }
     private void FreashReduce()
     {
-
-
+        // Fuel burns while the player can drive; an empty tank takes the control away, and
+        // OilAdder posts "OnBuyOil" to open the refill panel.
+        if (CarParkGameRule.single && CarParkGameRule.single.userCar != null && CarParkGameRule.single.userCar.canControl
+            && !OilAdder.GetSington().UseOil(Time.deltaTime))
+        {
+            CarParkGameRule.single.userCar.canControl = false;
+        }
     }
 
 

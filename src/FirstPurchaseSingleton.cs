@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using UnityEngine;
+using GameDataEditor;
+
+public class FirstPurchaseSingleton {
+    static FirstPurchaseSingleton _instance;
+    public static FirstPurchaseSingleton instance
+    {
+        get
+        {
+            if (_instance == null)
+                _instance = new FirstPurchaseSingleton();
+            return _instance;
+        }
+    }
+
+    /// <summary>
+    /// True while any first purchase offer (non-negative list order) can still be bought.
+    /// </summary>
+    public bool CheckButtonState()
+    {
+        List<string> keys = Main.Sington().GetKeysBySchema("UnLockItem");
+        for (int i = 0; i < keys.Count; i++)
+        {
+            GDEUnLockItemData data = GDEDataExtensions.TryGetCustom<GDEUnLockItemData>(keys[i]);
+            if (data != null && data.firstPurchaseListOrder >= 0 && Main.CheckUnlockItemsAvailable(data))
+                return true;
+        }
+        return false;
+    }
+}

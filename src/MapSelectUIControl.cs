@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MapSelectUIControl : MonoBehaviour
+{
+    public GameObject bgObj;
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The mode the player picked on the cover: SandMode is the pro (bus mission) mode.
+/// </summary>
+public enum NowGameMode
+{
+    SandMode,
+    FreeMode,
+    LevelMode
+}

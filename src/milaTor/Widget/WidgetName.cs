@@ -1,0 +1,9 @@
+namespace milaTor.Widget
+{
+    // Panels listed in Resources/WidgetDatabase.json.
+    public enum WidgetName
+    {
+        DailyPanel,
+        ShopPanle
+    }
+}

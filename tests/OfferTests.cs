@@ -1,0 +1,171 @@
+using System.Collections.Generic;
+using System.Linq;
+using GameDataEditor;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class OfferTests : GameTest
+{
+    FirstPurchaseControl MakeMenu(int perPage)
+    {
+        var go = new GameObject("FirstPurchase");
+        go.SetActive(false);
+        var control = go.AddComponent<FirstPurchaseControl>();
+        var fill = go.AddComponent<FirstPurchaseFill>();
+        control.selectType1 = go.AddComponent<SelectType1>();
+        control.leftButton = new GameObject("Left").AddComponent<Button>();
+        control.rightButton = new GameObject("Right").AddComponent<Button>();
+        control.purchaseFill = fill;
+        fill.pageSelect = control.selectType1;
+        fill.elementCountPerPage = perPage;
+        fill.itemParent = new GameObject("Items").transform;
+        fill.itemParent.SetParent(go.transform);
+        var prefab = new GameObject("Item");
+        prefab.transform.SetParent(fill.itemParent);
+        fill.itemPrefab = prefab.AddComponent<FirstPurchaseItem>();
+        fill.itemPrefab.buyButton = prefab.AddComponent<Button>();
+        go.SetActive(true);
+        Frames(1);
+        return control;
+    }
+
+    static FirstPurchaseItem Offer(FirstPurchaseControl menu, string type)
+    {
+        return menu.purchaseFill.itemButtons.First(b => b.item.itemType.Key == type);
+    }
+
+    [Fact]
+    public void CreateItems_LeavesOutNegativeOrders_SortsTheRest_AndPagesStopAtTheEnds()
+    {
+        var menu = MakeMenu(1);
+        var items = menu.purchaseFill.items;
+        var all = GDEDataExtensions.GetDataList<GDEUnLockItemData>();
+
+        Assert.Equal(all.Count(d => d.firstPurchaseListOrder >= 0), items.Count);
+        Assert.True(items.Count > 1 && items.Count < all.Count);
+        Assert.Equal(items.Select(d => d.firstPurchaseListOrder).OrderBy(o => o), items.Select(d => d.firstPurchaseListOrder));
+        Assert.Equal(items.Select(d => d.Key), menu.purchaseFill.itemButtons.Select(b => b.item.Key));
+
+        Assert.False(menu.leftButton.interactable);
+        Assert.True(menu.rightButton.interactable);
+        for (int i = 1; i < items.Count; i++) menu.rightButton.onClick.Invoke();
+        Assert.True(menu.leftButton.interactable);
+        Assert.False(menu.rightButton.interactable);
+        menu.leftButton.onClick.Invoke();
+        Assert.True(menu.rightButton.interactable);
+    }
+
+    [Fact]
+    public void CashPackOffer_AddsItsCoins_OnlyWhenPaid()
+    {
+        var menu = MakeMenu(4);
+        var offer = Offer(menu, "CashPack");
+        int money = Main.Sington().GetUserData().money;
+
+        offer.buyButton.onClick.Invoke();
+        Assert.Equal(money, Main.Sington().GetUserData().money);
+
+        Store.AnswerPaidForTest(true);
+        offer.buyButton.onClick.Invoke();
+        Assert.Equal(money + offer.item.coin, Main.Sington().GetUserData().money);
+    }
+
+    [Fact]
+    public void PaidCarOffer_UnlocksItsCar()
+    {
+        var menu = MakeMenu(4);
+        var offer = Offer(menu, "Vehicle");
+        string carKey = GDEDataExtensions.GetDataList<GDECarData>().First(c => c.unLockItem.Key == offer.item.Key).Key;
+
+        Store.AnswerPaidForTest(true);
+        offer.buyButton.onClick.Invoke();
+
+        Assert.True(GDEDataExtensions.TryGetCustom<GDECarData>(carKey).isunlcok);
+    }
+
+    SpecialOffserScroll MakeSpecialOffer()
+    {
+        var go = new GameObject("SpecialOffer");
+        go.SetActive(false);
+        var s = go.AddComponent<SpecialOffserScroll>();
+        s.unlockPanel = new GameObject("Unlock").AddComponent<UnlockTypePanel>();
+        s.unlockPanel.buyButton = s.unlockPanel.gameObject.AddComponent<Button>();
+        s.oldPrice = new GameObject("Old").AddComponent<Text>();
+        s.persentPrice = new GameObject("Save").AddComponent<Text>();
+        s.waitingTimeRemain = new GameObject("Wait").AddComponent<Text>();
+        s.showingTimeRemains.Add(new GameObject("Show").AddComponent<Text>());
+        s.specialTimerRoot = new GameObject("Timer");
+        s.specialItemsPanelRoot = new GameObject("Panel");
+        s.specialItemsPanelRoot.AddComponent<UITween>();
+        for (int n = 1; n <= 4; n++)
+        {
+            var layout = new SpecialOffserScroll.ItemsLayout { layoutRoot = new GameObject("Layout" + n) };
+            for (int i = 0; i < 4; i++)
+            {
+                if (i < n) layout.iconImages.Add(new GameObject("Icon").AddComponent<ImageSpriteSizeSetter>());
+                layout.itemConnectors.Add(new GameObject("Plus"));
+                layout.itemTexts.Add(new GameObject("Text").AddComponent<Text>());
+            }
+            s.layouts.Add(layout);
+        }
+        go.SetActive(true);
+        Frames(1);
+        return s;
+    }
+
+    [Fact]
+    public void SetItemLayout_UsesTheLayoutWithOneSlotPerIcon_AndShowsTheSaving()
+    {
+        SpecialOffserScroll.hasInit = false;
+        var s = MakeSpecialOffer();
+        var offer = s.specialOfferList.First(o => o.items.Sum(i => UnlockTypePanel.GetPriceRemove(i.usd)) > 4.98f
+            && o.items.Sum(i => UnlockTypePanel.GetPriceRemove(i.usd)) < 5f && string.IsNullOrEmpty(o.unLockItem.firstPurchaseIcon));
+
+        s.SetItemLayout(offer);
+
+        var shown = s.layouts.Single(l => l.layoutRoot.activeSelf);
+        Assert.Equal(offer.items.Count, shown.iconImages.Count);
+        Assert.Equal(offer.items[0].info, shown.itemTexts[0].text);
+        Assert.Equal("81% Save", s.persentPrice.text);
+    }
+
+    [Fact]
+    public void Rotation_SwitchesBetweenShowingAndWaiting_AndResumesTheStoredDeadline()
+    {
+        SpecialOffserScroll.hasInit = false;
+        var s = MakeSpecialOffer();
+        Assert.True(s.inShowing && s.specialTimerRoot.activeSelf);
+
+        Frames(1, s.showTime + 1);
+        Assert.False(s.inShowing || s.specialTimerRoot.activeSelf);
+        float deadline = s.nextTargetTime;
+
+        Object.Destroy(s.gameObject);
+        var again = MakeSpecialOffer();
+        Assert.Equal(deadline, again.nextTargetTime);
+        Assert.False(again.inShowing);
+
+        Frames(1, again.waitTime + 1);
+        Assert.True(again.inShowing && again.specialTimerRoot.activeSelf);
+    }
+
+    [Fact]
+    public void PaidSpecialOffer_GrantsEveryBundledItem_AndMovesOn()
+    {
+        SpecialOffserScroll.hasInit = false;
+        var s = MakeSpecialOffer();
+        var offer = s.currentOffsetData;
+        var items = offer.items.ToList();
+        int money = Main.Sington().GetUserData().money;
+
+        Store.AnswerPaidForTest(true);
+        s.unlockPanel.buyButton.onClick.Invoke();
+
+        Assert.Equal(money + items.Where(i => i.itemType.Key == "CashPack").Sum(i => i.coin), Main.Sington().GetUserData().money);
+        foreach (var car in GDEDataExtensions.GetDataList<GDECarData>().Where(c => items.Any(i => i.Key == c.unLockItem.Key)))
+            Assert.True(car.isunlcok);
+        Assert.NotSame(offer, s.currentOffsetData);
+        Assert.False(s.inShowing);
+    }
+}
