@@ -13,7 +13,7 @@ public class UITween : MonoBehaviour
 
     public string id;
     public float duration = 0.3f;
-    public bool isShow;
+    public bool isShown;
 
     Vector3 shownScale = Vector3.one;
     Tween hiding;
@@ -22,7 +22,7 @@ public class UITween : MonoBehaviour
     void Awake()
     {
         shownScale = transform.localScale;
-        isShow = true;
+        isShown = true;
         if (!tweens.Contains(this))
         {
             tweens.Add(this);
@@ -77,13 +77,13 @@ public class UITween : MonoBehaviour
         StopHiding();
         gameObject.SetActive(true);
         transform.localScale = shownScale;
-        isShow = true;
+        isShown = true;
     }
 
     public void Hide()
     {
         StopHiding();
-        isShow = false;
+        isShown = false;
         if (!gameObject.activeSelf)
         {
             return;
@@ -105,13 +105,13 @@ public class UITween : MonoBehaviour
         StopHiding();
         gameObject.SetActive(true);
         transform.localScale = Vector3.zero;
-        isShow = false;
+        isShown = false;
     }
 
     public void SetHide()
     {
         StopHiding();
-        isShow = false;
+        isShown = false;
         gameObject.SetActive(false);
     }
 

@@ -165,10 +165,10 @@ public class MenuTests : GameTest
         Frames(100);
         RewardedAds.IsReady = false;
         Frames(1);
-        Assert.True(tw["hasad"].isShow);
+        Assert.True(tw["hasad"].isShown);
         RewardedAds.IsReady = true;
         Frames(1);
-        Assert.False(tw["hasad"].isShow);
+        Assert.False(tw["hasad"].isShown);
         Assert.True(Shown("hasad"));
     }
 
