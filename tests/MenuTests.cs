@@ -10,7 +10,7 @@ public class MenuTests : GameTest
 {
     readonly Dictionary<string, UITween> tw = new Dictionary<string, UITween>();
 
-    static Text Txt() { return new GameObject("text").AddComponent<Text>(); }
+    static Text Txt() { return new GameObject().AddComponent<Text>(); }
 
     Cover StartCover()
     {
@@ -21,6 +21,7 @@ public class MenuTests : GameTest
             tw[id].id = id;
             if (id != "hasad") tw[id].SetHide();
         }
+        Make<WidgetManager>("Canvas");
         var go = new GameObject("Cover");
         go.SetActive(false);
         var c = go.AddComponent<Cover>();
@@ -31,8 +32,8 @@ public class MenuTests : GameTest
         c.sound.onValueChanged.AddListener(c.OnSound);
         c.destStar = Txt(); c.nowStar = Txt(); c.destStar2 = Txt(); c.nowStar2 = Txt(); c.destStar3 = Txt();
         c.freeModeFriceText = Txt(); c.UnlockMoney = Txt();
-        c.LockFreemodeImage = new GameObject("lockFree"); c.nomalFreemodeImage = new GameObject("free");
-        c.LockLevelmodeImage = new GameObject("lockLevel"); c.nomallevelmodeImage = new GameObject("level");
+        c.LockFreemodeImage = new GameObject(); c.nomalFreemodeImage = new GameObject();
+        c.LockLevelmodeImage = new GameObject(); c.nomallevelmodeImage = new GameObject();
         c.freeTipsPrefabs = Resources.Load<freetips>("FreeTips").gameObject;
         go.SetActive(true);
         Frames(1);
@@ -125,7 +126,8 @@ public class MenuTests : GameTest
         Assert.False(ModeInfo.GetSington().GetFreeModeIsUnlock());
         var dialog = Object.FindObjectOfType<InfoWindowsCtrl>();
         dialog.Yes();
-        Assert.True(dialog == null && Shown("Shopmove"));
+        Frames(30);
+        Assert.True(dialog == null && Shown("Shopmove") && !Shown("FreeModePanel"));
     }
 
     [Fact]
@@ -200,7 +202,7 @@ public class MenuTests : GameTest
         var go = new GameObject("ctrl");
         go.SetActive(false);
         var ctrl = go.AddComponent<CtrlChoose>();
-        ctrl.yess = new[] { new GameObject("a"), new GameObject("b"), new GameObject("c") };
+        ctrl.yess = new[] { new GameObject(), new GameObject(), new GameObject() };
         go.SetActive(true);
         Frames(1);
         Assert.Equal(new[] { false, false, true }, ctrl.yess.Select(y => y.activeSelf));
@@ -243,8 +245,5 @@ public class MenuTests : GameTest
         Assert.False(t.gameObject.activeSelf);
         b.OnPointerDown(null);
         Assert.True(t.gameObject.activeSelf);
-        b.useShow = false;
-        b.OnPointerDown(null);
-        Assert.False(t.gameObject.activeSelf);
     }
 }

@@ -89,8 +89,10 @@ public class OfferTests : GameTest
         var go = new GameObject("SpecialOffer");
         go.SetActive(false);
         var s = go.AddComponent<SpecialOffserScroll>();
-        s.unlockPanel = new GameObject("Unlock").AddComponent<UnlockTypePanel>();
-        s.unlockPanel.buyButton = s.unlockPanel.gameObject.AddComponent<Button>();
+        var unlock = new GameObject("Unlock");
+        unlock.transform.SetParent(go.transform);
+        s.unlockPanel = unlock.AddComponent<UnlockTypePanel>();
+        s.unlockPanel.buyButton = unlock.AddComponent<Button>();
         s.oldPrice = new GameObject("Old").AddComponent<Text>();
         s.persentPrice = new GameObject("Save").AddComponent<Text>();
         s.waitingTimeRemain = new GameObject("Wait").AddComponent<Text>();
@@ -98,7 +100,7 @@ public class OfferTests : GameTest
         s.specialTimerRoot = new GameObject("Timer");
         s.specialItemsPanelRoot = new GameObject("Panel");
         s.specialItemsPanelRoot.AddComponent<UITween>();
-        for (int n = 1; n <= 4; n++)
+        for (int n = 4; n >= 1; n--)
         {
             var layout = new SpecialOffserScroll.ItemsLayout { layoutRoot = new GameObject("Layout" + n) };
             for (int i = 0; i < 4; i++)
@@ -119,14 +121,15 @@ public class OfferTests : GameTest
     {
         SpecialOffserScroll.hasInit = false;
         var s = MakeSpecialOffer();
-        var offer = s.specialOfferList.First(o => o.items.Sum(i => UnlockTypePanel.GetPriceRemove(i.usd)) > 4.98f
-            && o.items.Sum(i => UnlockTypePanel.GetPriceRemove(i.usd)) < 5f && string.IsNullOrEmpty(o.unLockItem.firstPurchaseIcon));
+        var offer = GDEDataExtensions.TryGetCustom<GDESpecialOfferData>("offer2");
+        offer.items.RemoveAt(1); // leaves the 4.99 cash pack
 
         s.SetItemLayout(offer);
 
         var shown = s.layouts.Single(l => l.layoutRoot.activeSelf);
-        Assert.Equal(offer.items.Count, shown.iconImages.Count);
+        Assert.Single(shown.iconImages);
         Assert.Equal(offer.items[0].info, shown.itemTexts[0].text);
+        Assert.Equal("$4.99", s.oldPrice.text);
         Assert.Equal("81% Save", s.persentPrice.text);
     }
 
@@ -155,16 +158,18 @@ public class OfferTests : GameTest
     {
         SpecialOffserScroll.hasInit = false;
         var s = MakeSpecialOffer();
-        var offer = s.currentOffsetData;
-        var items = offer.items.ToList();
+        var offer = s.specialOfferList[0]; // 1000 coins and car5
+        s.SetTargetOfferData(offer);
         int money = Main.Sington().GetUserData().money;
+
+        s.unlockPanel.buyButton.onClick.Invoke();
+        Assert.Equal(money, Main.Sington().GetUserData().money);
 
         Store.AnswerPaidForTest(true);
         s.unlockPanel.buyButton.onClick.Invoke();
 
-        Assert.Equal(money + items.Where(i => i.itemType.Key == "CashPack").Sum(i => i.coin), Main.Sington().GetUserData().money);
-        foreach (var car in GDEDataExtensions.GetDataList<GDECarData>().Where(c => items.Any(i => i.Key == c.unLockItem.Key)))
-            Assert.True(car.isunlcok);
+        Assert.Equal(money + 1000, Main.Sington().GetUserData().money);
+        Assert.True(GDEDataExtensions.TryGetCustom<GDECarData>("car5").isunlcok);
         Assert.NotSame(offer, s.currentOffsetData);
         Assert.False(s.inShowing);
     }
