@@ -25,6 +25,8 @@ public class Main : MonoBehaviour
             GDEDataManager.Init(DataFileName);
             instance = new GameObject("Main").AddComponent<Main>();
             DontDestroyOnLoad(instance.gameObject);
+            // Lives refill from the start, and the "playerLife" pref the lives row reads is kept.
+            PPAdder.GetSington();
         }
         return instance;
     }

@@ -36,7 +36,7 @@ public class OfferTests : GameTest
     }
 
     [Fact]
-    public void CreateItems_LeavesOutNegativeOrders_SortsTheRest_AndPagesStopAtTheEnds()
+    public void CreateItemsLeavesOutNegativeOrdersSortsTheRestAndPagesStopAtTheEnds()
     {
         var menu = MakeMenu(1);
         var items = menu.purchaseFill.items;
@@ -57,7 +57,7 @@ public class OfferTests : GameTest
     }
 
     [Fact]
-    public void CashPackOffer_AddsItsCoins_OnlyWhenPaid()
+    public void CashPackOfferAddsItsCoinsOnlyWhenPaid()
     {
         var menu = MakeMenu(4);
         var offer = Offer(menu, "CashPack");
@@ -72,7 +72,7 @@ public class OfferTests : GameTest
     }
 
     [Fact]
-    public void PaidCarOffer_UnlocksItsCar()
+    public void PaidCarOfferUnlocksItsCar()
     {
         var menu = MakeMenu(4);
         var offer = Offer(menu, "Vehicle");
@@ -117,7 +117,7 @@ public class OfferTests : GameTest
     }
 
     [Fact]
-    public void SetItemLayout_UsesTheLayoutWithOneSlotPerIcon_AndShowsTheSaving()
+    public void SetItemLayoutUsesTheLayoutWithOneSlotPerIconAndShowsTheSaving()
     {
         SpecialOffserScroll.hasInit = false;
         var s = MakeSpecialOffer();
@@ -134,7 +134,7 @@ public class OfferTests : GameTest
     }
 
     [Fact]
-    public void Rotation_SwitchesBetweenShowingAndWaiting_AndResumesTheStoredDeadline()
+    public void RotationSwitchesBetweenShowingAndWaitingAndResumesTheStoredDeadline()
     {
         SpecialOffserScroll.hasInit = false;
         var s = MakeSpecialOffer();
@@ -154,7 +154,7 @@ public class OfferTests : GameTest
     }
 
     [Fact]
-    public void PaidSpecialOffer_GrantsEveryBundledItem_AndMovesOn()
+    public void PaidSpecialOfferGrantsEveryBundledItemAndMovesOn()
     {
         SpecialOffserScroll.hasInit = false;
         var s = MakeSpecialOffer();
