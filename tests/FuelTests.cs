@@ -151,8 +151,7 @@ public class FuelTests : GameTest
         go.SetActive(true);
         Func<int> lit = () => Array.FindAll(lives.cells, c => c.enabled).Length;
         Main.Sington().GetUserData().gamePP = 2;
-        PPAdder.GetSington();
-        Frames(1);
+        Frames(2);
         Assert.Equal(4, lit());
         Assert.NotEqual("00:00", lives.timeText.text);
         Frames(1);
