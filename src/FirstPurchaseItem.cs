@@ -63,8 +63,7 @@ public class FirstPurchaseItem : SDKComponent {
         if (control != null)
             control.FistPurchase(this);
 
-        // The offer is bought once; the first purchase buttons hide when none is left.
-        Main.SellUnlockItems(item);
+        // The first purchase buttons hide once no offer is left.
         FirstPurchaseCheckButton.CheckAllButtonState();
     }
 
