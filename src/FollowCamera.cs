@@ -20,7 +20,7 @@ public class FollowCamera : MonoBehaviour
         }
     }
 
-    void LateUpdate()
+    void Update()
     {
         Follow();
     }
