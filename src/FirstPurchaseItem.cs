@@ -34,10 +34,7 @@ public class FirstPurchaseItem : SDKComponent {
     public void FillInfo(GDEUnLockItemData data)
     {
         item = data;
-        // Without its own promotion record the offer sells the item itself.
         sellPromotionInfoItem = GDEDataExtensions.TryGetCustom<GDEUnLockItemData>(data.Key + "_FirstPurchase");
-        if (sellPromotionInfoItem == null)
-            sellPromotionInfoItem = data;
 
         if (icon != null)
             icon.sprite = UnlockTypePanel.GetIcon(data.firstPurchaseIcon);
