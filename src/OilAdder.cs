@@ -120,14 +120,6 @@ public class OilAdder : MonoBehaviour
     /// <summary>Shows seconds as mm:ss, or hh:mm:ss from one hour up.</summary>
     public void SetTime(Text text, float seconds)
     {
-        TimeSpan t = TimeSpan.FromSeconds((int)seconds);
-        if (seconds < 60 * 60)
-        {
-            text.text = string.Format("{0:D2}:{1:D2}", t.Minutes, t.Seconds);
-        }
-        else
-        {
-            text.text = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
-        }
+        SpecialOfferTime.SetTime(text, seconds);
     }
 }

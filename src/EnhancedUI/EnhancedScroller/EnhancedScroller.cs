@@ -38,21 +38,6 @@ namespace EnhancedUI.EnhancedScroller
             get { return Delegate != null ? Delegate.GetNumberOfCells(this) : 0; }
         }
 
-        public float ScrollPosition
-        {
-            get { return scrollPosition; }
-        }
-
-        // The data index shown in the centre slot, -1 when there are no cells.
-        public int CenterDataIndex
-        {
-            get
-            {
-                int n = NumberOfCells;
-                return n == 0 ? -1 : Wrap(Mathf.RoundToInt(scrollPosition) + centerNumber, n);
-            }
-        }
-
         public SmallList<EnhancedScrollerCellView> ActiveCellViews
         {
             get { return activeCellViews; }
