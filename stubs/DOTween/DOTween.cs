@@ -168,8 +168,7 @@ namespace DG.Tweening
             Tweener t = new Tweener(target, duration);
             t.ease = Ease.OutQuad;
             t.begin = () => from = target.color;
-            t.apply = p => target.color = new Color(from.r + (endValue.r - from.r) * p, from.g + (endValue.g - from.g) * p,
-                from.b + (endValue.b - from.b) * p, from.a + (endValue.a - from.a) * p);
+            t.apply = p => target.color = Color.Lerp(from, endValue, p);
             return t;
         }
 
@@ -179,8 +178,7 @@ namespace DG.Tweening
             Tweener t = new Tweener(target, duration);
             t.ease = Ease.OutQuad;
             t.begin = () => from = target.localScale;
-            t.apply = p => target.localScale = new Vector3(from.x + (endValue.x - from.x) * p, from.y + (endValue.y - from.y) * p,
-                from.z + (endValue.z - from.z) * p);
+            t.apply = p => target.localScale = Vector3.Lerp(from, endValue, p);
             return t;
         }
     }

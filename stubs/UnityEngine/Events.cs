@@ -14,7 +14,6 @@ namespace UnityEngine.Events
         internal readonly List<Delegate> m_Calls = new List<Delegate>();
         protected void Add(Delegate call) { if (call != null) m_Calls.Add(call); }
         protected void Remove(Delegate call) { m_Calls.RemoveAll(d => d.Equals(call)); }
-        public void RemoveAllListeners() { m_Calls.Clear(); }
     }
 
     public class UnityEvent : UnityEventBase
