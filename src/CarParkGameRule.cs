@@ -13,10 +13,16 @@ public class CarParkGameRule : MonoBehaviour
     public BusRoadInfo busRoadInfo;
     public Transform truckUI;
     public GameObject enginStartButton;
+    public CarParkUICtrl carParkUICtrl;
 
     void Awake()
     {
         single = this;
+    }
+
+    void Start()
+    {
+        carParkUICtrl.Init();
     }
 
     void Update()

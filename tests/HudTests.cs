@@ -19,6 +19,7 @@ public class HudTests : GameTest
         return go;
     }
 
+    // Builds the "ingame" scene and runs its first frame.
     void Scene()
     {
         rule = Make<CarParkGameRule>();
@@ -60,6 +61,19 @@ public class HudTests : GameTest
         ui.openDoorButton = Go("OpenDoor");
         ui.closeDoorButton = Go("CloseDoor");
         rule.enginStartButton = ui.enginStarButton;
+        rule.carParkUICtrl = ui;
+        Frames(1);
+    }
+
+    [Fact]
+    public void SceneStartsItsHudByItself()
+    {
+        Scene();
+        Assert.True(ui.missionUiControl.gameObject.activeSelf);
+        Assert.Equal(5, stops[0].waiting);
+        Assert.Equal("UiCamera", rule.followCamera.nowCameraName);
+        Assert.False(ui.enginStarButton.activeSelf);
+        Assert.Equal(1, MapSelectCreater.single.currentMissionNum);
     }
 
     [Fact]
@@ -102,13 +116,6 @@ public class HudTests : GameTest
     public void BusRunGetsOnDrivesGetsOffAndRewards()
     {
         Scene();
-        ModeInfo.GetSington().gameMode = NowGameMode.SandMode;
-        ui.Init();
-        Assert.True(ui.missionUiControl.gameObject.activeSelf);
-        Assert.Equal("UiCamera", rule.followCamera.nowCameraName);
-        Assert.False(ui.enginStarButton.activeSelf);
-        Assert.Equal(1, MapSelectCreater.single.currentMissionNum);
-
         ui.goNextSationEvent();
         Assert.False(ui.missionUiControl.gameObject.activeSelf);
         Assert.Equal(5, bus.passengers);
