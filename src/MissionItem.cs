@@ -18,7 +18,7 @@ public class MissionItem : MonoBehaviour
         onArrive = arrive;
     }
 
-    void OnTriggerEnter(Component other)
+    void OnTriggerEnter(Collider other)
     {
         if (onArrive == null || other == null || other.GetComponent<UserCar>() == null)
         {

@@ -25,6 +25,7 @@ public class HudTests : GameTest
         rule = Make<CarParkGameRule>();
         rule.userCar = Make<UserCar>("Car");
         rule.userCar.gameObject.AddComponent<Rigidbody>();
+        rule.userCar.gameObject.AddComponent<Collider>();
         rule.userCar.gameObject.AddComponent<CarMachineCtrl>().carControlUi = Go("CarControls").transform;
         rule.followCamera = Make<FollowCamera>();
         rule.busRoadInfo = Make<BusRoadInfo>();
@@ -77,6 +78,20 @@ public class HudTests : GameTest
     }
 
     [Fact]
+    public void StopHearsOnlyTheCarsCollider()
+    {
+        Scene();
+        bool arrived = false;
+        stops[1].WaitArrive(() => arrived = true);
+        stops[1].SendMessage("OnTriggerEnter", Make<Collider>());
+        // The trigger message carries a Collider; the car's other components are not heard.
+        stops[1].SendMessage("OnTriggerEnter", rule.userCar);
+        Assert.False(arrived);
+        stops[1].SendMessage("OnTriggerEnter", rule.userCar.GetComponent<Collider>());
+        Assert.True(arrived);
+    }
+
+    [Fact]
     public void FreashTimeShowsPlayTimeAndPassengers()
     {
         Scene();
@@ -125,7 +140,7 @@ public class HudTests : GameTest
         Assert.True(ui.enginStarButton.activeSelf);
         Assert.Equal("5/30", ui.passenge.text);
 
-        stops[1].SendMessage("OnTriggerEnter", rule.userCar);
+        stops[1].SendMessage("OnTriggerEnter", rule.userCar.GetComponent<Collider>());
         Assert.Equal(0, bus.passengers);
         Assert.False(ui.gameUIControl[0].activeSelf);
         Assert.True(ui.showReward.gameObject.activeSelf);

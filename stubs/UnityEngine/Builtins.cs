@@ -27,6 +27,8 @@ namespace UnityEngine
         }
     }
 
+    public class Collider : Component { }
+
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
