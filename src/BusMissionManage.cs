@@ -32,6 +32,19 @@ public class BusMissionManage : MonoBehaviour
     void Awake()
     {
         single = this;
+        nowIndex = PlayerPrefs.GetInt("BusNowIndex", nowIndex);
+        nextIndex = PlayerPrefs.GetInt("BusNextIndex", nextIndex);
+        nowMissionState = (NowMissionState) PlayerPrefs.GetInt("BusState", (int) nowMissionState);
+        passengers = PlayerPrefs.GetInt("BusPassengers", passengers);
+    }
+
+    // Saved as the bus starts driving or waits again, so a scene load keeps its stops, state and passengers.
+    void Save()
+    {
+        PlayerPrefs.SetInt("BusNowIndex", nowIndex);
+        PlayerPrefs.SetInt("BusNextIndex", nextIndex);
+        PlayerPrefs.SetInt("BusState", (int) nowMissionState);
+        PlayerPrefs.SetInt("BusPassengers", passengers);
     }
 
     MissionItem At(int i)
@@ -80,6 +93,7 @@ public class BusMissionManage : MonoBehaviour
     public void NextMissionStartGetOff(Action onDone, bool walk)
     {
         nowMissionState = NowMissionState.driving;
+        Save();
         nextMission.WaitArrive(() =>
         {
             nowMissionState = NowMissionState.getOff;
@@ -90,6 +104,7 @@ public class BusMissionManage : MonoBehaviour
             After(walk, () =>
             {
                 nowMissionState = NowMissionState.wait;
+                Save();
                 onDone();
             });
         });

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using DarkTonic.MasterAudio;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
@@ -22,6 +23,7 @@ public class HudTests : GameTest
     // Builds the "ingame" scene and runs its first frame.
     void Scene()
     {
+        stops.Clear();
         rule = Make<CarParkGameRule>();
         rule.userCar = Make<UserCar>("Car");
         rule.userCar.gameObject.AddComponent<Rigidbody>();
@@ -89,6 +91,21 @@ public class HudTests : GameTest
         Assert.False(arrived);
         stops[1].SendMessage("OnTriggerEnter", rule.userCar.GetComponent<Collider>());
         Assert.True(arrived);
+    }
+
+    [Fact]
+    public void ReloadMidDriveResumesTowardTheSameStopAndPays()
+    {
+        Scene();
+        ui.goNextSationEvent();
+        Frames(40);
+        SceneManager.LoadScene("ingame");
+        Scene();
+        Assert.False(ui.missionUiControl.gameObject.activeSelf);
+        Assert.True(ui.enginStarButton.activeSelf);
+        Assert.Equal("5/30", ui.passenge.text);
+        stops[1].SendMessage("OnTriggerEnter", rule.userCar.GetComponent<Collider>());
+        Assert.Equal("50", ui.showReward.rewardText.text);
     }
 
     [Fact]
