@@ -5,8 +5,8 @@ using GameDataEditor;
 
 /// <summary>
 /// One offer of the first purchase menu. The store sells the promotion record
-/// "&lt;item key&gt;_FirstPurchase"; a paid purchase is handed to the FirstPurchaseControl above
-/// this item, which grants the item.
+/// "&lt;item key&gt;_FirstPurchase", once; a paid purchase sells that record and is handed to the
+/// FirstPurchaseControl above this item, which grants the item.
 /// </summary>
 public class FirstPurchaseItem : SDKComponent {
     public Button buyButton;
@@ -48,12 +48,13 @@ public class FirstPurchaseItem : SDKComponent {
 
     public void Buy()
     {
-        if (item != null)
+        if (item != null && FirstPurchaseSingleton.instance.CheckOfferOpen(item))
             SDKManager.Instance().BillItem(this, sellPromotionInfoItem.purchaseId);
     }
 
     public override void BuySucceeded()
     {
+        Main.SellUnlockItems(sellPromotionInfoItem);
         FirstPurchaseControl control = purchaseControl;
         for (Transform t = transform; control == null && t != null; t = t.parent)
             control = t.GetComponent<FirstPurchaseControl>();

@@ -15,7 +15,7 @@ public class FirstPurchaseSingleton {
     }
 
     /// <summary>
-    /// True while any first purchase offer (non-negative list order) can still be bought.
+    /// True while any first purchase offer (non-negative list order) is still open.
     /// </summary>
     public bool CheckButtonState()
     {
@@ -23,9 +23,18 @@ public class FirstPurchaseSingleton {
         for (int i = 0; i < keys.Count; i++)
         {
             GDEUnLockItemData data = GDEDataExtensions.TryGetCustom<GDEUnLockItemData>(keys[i]);
-            if (data != null && data.firstPurchaseListOrder >= 0 && Main.CheckUnlockItemsAvailable(data))
+            if (data != null && data.firstPurchaseListOrder >= 0 && CheckOfferOpen(data))
                 return true;
         }
         return false;
+    }
+
+    /// <summary>
+    /// An offer is open while its promotion record is unsold and its item can still be bought.
+    /// </summary>
+    public bool CheckOfferOpen(GDEUnLockItemData item)
+    {
+        return PlayerPrefs.GetInt(item.Key + "_FirstPurchase" + Main.SoldSuffix, 0) == 0
+            && Main.CheckUnlockItemsAvailable(item);
     }
 }

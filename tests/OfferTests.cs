@@ -84,6 +84,21 @@ public class OfferTests : GameTest
         Assert.True(GDEDataExtensions.TryGetCustom<GDECarData>(carKey).isunlcok);
     }
 
+    [Fact]
+    public void FirstPurchaseButtonsHideOnceEveryOfferIsBoughtAndABoughtOfferSkipsTheStore()
+    {
+        var menu = MakeMenu(4);
+        var buttons = new[] { Make<FirstPurchaseCheckButton>(), Make<FirstPurchaseCheckButton>() };
+        Frames(40);
+        Store.AnswerPaidForTest(true);
+        foreach (var offer in menu.purchaseFill.itemButtons) offer.buyButton.onClick.Invoke();
+
+        Assert.All(buttons, b => Assert.False(b.gameObject.activeSelf));
+        int money = Main.Sington().GetUserData().money;
+        Offer(menu, "CashPack").buyButton.onClick.Invoke();
+        Assert.Equal(money, Main.Sington().GetUserData().money);
+    }
+
     SpecialOffserScroll MakeSpecialOffer()
     {
         var go = new GameObject("SpecialOffer");
