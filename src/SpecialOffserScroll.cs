@@ -65,11 +65,10 @@ public class SpecialOffserScroll : AnalyticsEvent
     }
     public GDESpecialOfferData GetNextAvailableData(int preIndex)
     {
-        preIndex++;
         GDESpecialOfferData nextData = null;
         int nextIndex = 0;
-        // Visits Count - 1 positions, wrapping with modulo. With a single offer the loop never
-        // runs and the result is null.
+        // Visits the Count - 1 positions after preIndex in order, wrapping with modulo. With a
+        // single offer the loop never runs and the result is null.
         for (int i = 1; i < specialOfferList.Count; i++)
         {
             nextIndex = (preIndex+ i) % specialOfferList.Count;

@@ -188,4 +188,21 @@ public class OfferTests : GameTest
         Assert.NotSame(offer, s.currentOffsetData);
         Assert.False(s.inShowing);
     }
+
+    [Fact]
+    public void RotationStartsAtTheFirstOfferAndMovesToTheNextOpenOne()
+    {
+        SpecialOffserScroll.hasInit = false;
+        var s = MakeSpecialOffer();
+        var offers = s.specialOfferList;
+        Assert.Same(offers[0], s.currentOffsetData);
+
+        Frames(1, s.showTime + 1);
+        Assert.Same(offers[1], s.currentOffsetData);
+        GDEDataExtensions.TryGetCustom<GDECarData>("car5").isunlcok = true;
+        GDEDataExtensions.TryGetCustom<GDECarData>("car2").isunlcok = true;
+        Frames(1, s.waitTime + 1);
+        Frames(1, s.showTime + 1);
+        Assert.Same(offers[2], s.currentOffsetData);
+    }
 }
