@@ -173,7 +173,7 @@ public class OfferTests : GameTest
     {
         SpecialOffserScroll.hasInit = false;
         var s = MakeSpecialOffer();
-        var offer = s.specialOfferList[0]; // 1000 coins and car5
+        var offer = s.specialOfferList[0]; // 1000 and 6000 coins and car5
         s.SetTargetOfferData(offer);
         int money = Main.Sington().GetUserData().money;
 
@@ -183,7 +183,7 @@ public class OfferTests : GameTest
         Store.AnswerPaidForTest(true);
         s.unlockPanel.buyButton.onClick.Invoke();
 
-        Assert.Equal(money + 1000, Main.Sington().GetUserData().money);
+        Assert.Equal(money + 7000, Main.Sington().GetUserData().money);
         Assert.True(GDEDataExtensions.TryGetCustom<GDECarData>("car5").isunlcok);
         Assert.NotSame(offer, s.currentOffsetData);
         Assert.False(s.inShowing);
