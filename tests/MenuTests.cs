@@ -78,6 +78,8 @@ public class MenuTests : GameTest
         c.OnCloseSetting();
         Frames(30);
         Assert.False(Shown("Setting"));
+        c.OnSetting();
+        Assert.True(Shown("Setting"));
     }
 
     [Fact]
