@@ -31,6 +31,8 @@ static class Program
             t.id = id;
             tweens.Add(t);
         }
+        // Panels the scene keeps hidden until a button opens them.
+        foreach (var id in new[] { "Setting", "FreeModePanel", "LevelModePanel", "Shopmove" }) tweens.Find(t => t.id == id).isShown = false;
         cover = Add<Cover>("Cover", canvas.transform);
         cover.music = Add<Toggle>("Music", canvas.transform);
         cover.sound = Add<Toggle>("Sound", canvas.transform);
@@ -49,8 +51,6 @@ static class Program
         cover.LockLevelmodeImage = new GameObject("LockLevelmodeImage");
         cover.nomallevelmodeImage = new GameObject("LevelmodeImage");
         canvas.SetActive(true);
-        // Panels the scene keeps hidden until a button opens them.
-        foreach (var id in new[] { "Setting", "FreeModePanel", "LevelModePanel", "Shopmove" }) UITween.SetTweenHide(id);
 
         Run(30, "The game starts on the Cover scene");
         Press("Settings", cover.OnSetting);

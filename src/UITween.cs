@@ -13,7 +13,8 @@ public class UITween : MonoBehaviour
 
     public string id;
     public float duration = 0.3f;
-    public bool isShown;
+    // The scene's start state; a panel saved with it off starts hidden.
+    public bool isShown = true;
 
     Vector3 shownScale = Vector3.one;
     Tween hiding;
@@ -22,10 +23,13 @@ public class UITween : MonoBehaviour
     void Awake()
     {
         shownScale = transform.localScale;
-        isShown = true;
         if (!tweens.Contains(this))
         {
             tweens.Add(this);
+        }
+        if (!isShown)
+        {
+            SetHide();
         }
     }
 

@@ -83,6 +83,21 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void PanelSavedHiddenStartsHiddenUntilShown()
+    {
+        var go = new GameObject("Setting");
+        go.SetActive(false);
+        var t = go.AddComponent<UITween>();
+        t.id = "Setting";
+        t.isShown = false;
+        go.SetActive(true);
+        Assert.False(go.activeSelf);
+        UITween.ShowTween("Setting");
+        Assert.True(go.activeSelf && t.isShown);
+    }
+
+
+    [Fact]
     public void HelpChangesScene()
     {
         StartCover().OnHelp();
