@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Loads the player's map scene beside the current one (the cover stays loaded). It belongs to
@@ -25,5 +26,6 @@ public class MultiSceneManage : MonoBehaviour
             return;
         }
         loadedScene = scene;
+        SceneManager.LoadScene(scene, LoadSceneMode.Additive);
     }
 }

@@ -3,6 +3,8 @@ using System.Linq;
 using DarkTonic.MasterAudio;
 using milaTor.Widget;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -46,10 +48,15 @@ public class MenuTests : GameTest
     [Fact]
     public void CoverStartShowsMenuAndLoadsTheMapBeside()
     {
-        StartCover();
+        var loads = new List<string>();
+        UnityAction<Scene, LoadSceneMode> loaded = (s, m) => loads.Add(s.name + " " + m);
+        SceneManager.sceneLoaded += loaded;
+        var c = StartCover();
         Frames(10);
-        Assert.True(Shown("Cover") && Shown("ShowModeButton"));
-        Assert.Equal(Main.Sington().GetUserData().nowScene, MultiSceneManage.GetSingle().loadedScene);
+        SceneManager.sceneLoaded -= loaded;
+        Assert.Equal(new[] { "scene1 Additive" }, loads);
+        Assert.True(c != null && Shown("Cover") && Shown("ShowModeButton"));
+        Assert.Equal("scene1", MultiSceneManage.GetSingle().loadedScene);
         Assert.Equal("", Application.loadedLevelName);
     }
 
@@ -95,7 +102,6 @@ public class MenuTests : GameTest
         UITween.ShowTween("Setting");
         Assert.True(go.activeSelf && t.isShown);
     }
-
 
     [Fact]
     public void HelpChangesScene()

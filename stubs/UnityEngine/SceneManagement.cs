@@ -11,7 +11,8 @@ namespace UnityEngine.SceneManagement
 
     public enum LoadSceneMode { Single, Additive }
 
-    /// <summary>There are no scene files: a loaded scene is empty. Loading destroys every object not marked DontDestroyOnLoad.</summary>
+    /// <summary>There are no scene files: a loaded scene is empty. A single load destroys every object not marked DontDestroyOnLoad;
+    /// an additive load keeps them and the active scene.</summary>
     public static class SceneManager
     {
         internal static string s_ActiveName = "";
@@ -20,12 +21,17 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() { return new Scene { m_Name = s_ActiveName }; }
 
-        public static void LoadScene(string sceneName)
+        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
+
+        public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
-            foreach (GameObject go in EngineLoop.s_Objects.ToArray())
-                if (!go.m_Destroyed && go.transform.m_Parent is null && !go.m_DontDestroy) go.DestroyNow();
-            s_ActiveName = sceneName;
-            if (sceneLoaded != null) sceneLoaded(GetActiveScene(), LoadSceneMode.Single);
+            if (mode == LoadSceneMode.Single)
+            {
+                foreach (GameObject go in EngineLoop.s_Objects.ToArray())
+                    if (!go.m_Destroyed && go.transform.m_Parent is null && !go.m_DontDestroy) go.DestroyNow();
+                s_ActiveName = sceneName;
+            }
+            if (sceneLoaded != null) sceneLoaded(new Scene { m_Name = sceneName }, mode);
         }
     }
 }
