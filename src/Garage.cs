@@ -78,11 +78,12 @@ public class Garage : MonoBehaviour
         Show(CarItemsView.ItemType.skin, cars[nowCar].skin_list[index]);
     }
 
+    // Centres each item list on its first item and shows that item on the car.
     private void JumpItems()
     {
-        if (paintItemControl != null) paintItemControl.JumpTo(0);
-        if (wheelItemControl != null) wheelItemControl.JumpTo(0);
-        if (skinItemControl != null) skinItemControl.JumpTo(0);
+        if (paintItemControl != null) { paintItemControl.JumpTo(0); PaintDragEnd(0); }
+        if (wheelItemControl != null) { wheelItemControl.JumpTo(0); WheelDragEnd(0); }
+        if (skinItemControl != null) { skinItemControl.JumpTo(0); SkinDragEnd(0); }
     }
 
     // Observers of the notifications a clicked CarItemsView posts; the sender holds the item.

@@ -42,17 +42,25 @@ public class GarageTests : GameTest
         return c;
     }
 
+    // The paint, wheel and skin lists of the shown car, as the garage scene holds them.
+    static void ItemLists(Garage g)
+    {
+        var p = g.paintItemControl = Make<PaintItemControl>();
+        var w = g.wheelItemControl = Make<WheelItemControl>();
+        var s = g.skinItemControl = Make<SkinItemControl>();
+        p.garage = w.garage = s.garage = g;
+        p.scroller = Make<EnhancedScroller>(); w.scroller = Make<EnhancedScroller>(); s.scroller = Make<EnhancedScroller>();
+        p.cellViewPrefab = w.cellViewPrefab = s.cellViewPrefab = Prefab<CarItemsView>();
+    }
+
     // Shows the paint list of a car that has a locked paint with a price, that paint centred.
     static CarItemsView LockedPaintCell(out Garage g)
     {
         g = MakeGarage();
         g.nowCar = g.cars.FindIndex(car => car.paint_list.Exists(p => !p.isunlcok && p.money > 0));
         Assert.True(g.nowCar >= 0);
-        var pc = Make<PaintItemControl>();
-        pc.scroller = Make<EnhancedScroller>();
-        pc.cellViewPrefab = Prefab<CarItemsView>();
-        pc.garage = g;
-        g.paintItemControl = pc;
+        ItemLists(g);
+        var pc = g.paintItemControl;
         Frames(1);
         var paints = g.cars[g.nowCar].paint_list;
         pc.JumpTo(paints.FindIndex(p => !p.isunlcok && p.money > 0));
@@ -86,6 +94,22 @@ public class GarageTests : GameTest
         Frames(20);
         Assert.Equal(number, g.nowCar);
         Assert.Equal(number, ((BuyCarItemView)s.ActiveCellViews[s.centerNumber]).number);
+    }
+
+    [Fact]
+    public void AnotherCarShowsItsFirstItems()
+    {
+        var g = MakeGarage();
+        var s = CarList(g).scroller;
+        ItemLists(g);
+        Frames(1);
+        g.PaintDragEnd(1);
+        var cell = (BuyCarItemView)s.ActiveCellViews[s.centerNumber + 1];
+        var car = g.cars[cell.number];
+        cell.OnClick();
+        Frames(20);
+        Assert.Equal(car.paint_list[0].paintcolor, g.carRenderer.material.color);
+        Assert.Equal(new[] { car.wheel_list[0].resouce, car.skin_list[0].resouce }, new[] { g.nowWheel, g.nowSkin });
     }
 
     [Fact]
