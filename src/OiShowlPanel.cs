@@ -120,12 +120,12 @@ public class OiShowlPanel : MonoBehaviour
     }
     private void FreashReduce()
     {
-        // Fuel burns while the player can drive; an empty tank takes the control away, and
-        // OilAdder posts "OnBuyOil" to open the refill panel.
-        if (CarParkGameRule.single && CarParkGameRule.single.userCar != null && CarParkGameRule.single.userCar.canControl
-            && !OilAdder.GetSington().UseOil(Time.deltaTime))
+        // Fuel burns while the player can drive and the refill panel is closed; an empty tank takes
+        // the control away (OilAdder posts "OnBuyOil" to open the refill panel) until fuel is back.
+        if (CarParkGameRule.single && CarParkGameRule.single.userCar != null && !oiladdOpen)
         {
-            CarParkGameRule.single.userCar.canControl = false;
+            UserCar car = CarParkGameRule.single.userCar;
+            car.canControl = car.canControl ? OilAdder.GetSington().UseOil(Time.deltaTime) : OilAdder.GetSington().nowOil > 0;
         }
     }
 

@@ -140,6 +140,33 @@ public class FuelTests : GameTest
     }
 
     [Fact]
+    public void NoFuelBurnsWhileTheRefillPanelIsOpen()
+    {
+        Car();
+        OilAdder.GetSington().nowOil = 10;
+        OiShowlPanel panel = Gauge();
+        Frames(1);
+        float before = OilAdder.GetSington().nowOil;
+        panel.OnBuyOil();
+        Frames(20, 1f);
+        Assert.Equal(before, OilAdder.GetSington().nowOil);
+    }
+
+    [Fact]
+    public void ATimedRefillGivesTheControlBackOnceThePanelIsClosed()
+    {
+        UserCar car = Car();
+        OilAdder.GetSington().nowOil = 1;
+        Gauge();
+        Frames(3, 1f);
+        Assert.False(car.canControl);
+
+        Build<OilAddCanvas>().OnClose();
+        Frames(300, 1f);
+        Assert.True(car.canControl);
+    }
+
+    [Fact]
     public void LifeRowMovesOneCellAFrameBothWays()
     {
         var go = new GameObject("Lives");
