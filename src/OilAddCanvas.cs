@@ -172,7 +172,10 @@ public class OilAddCanvas : SDKComponent
     {
         MasterAudio.PlaySound("Buy");
         OilAdder.GetSington().WatchADsdPlayerLife(watchAdAwardPesent);
-        CarParkGameRule.single.userCar.canControl = true;
+        if (CarParkGameRule.single)
+        {
+            CarParkGameRule.single.userCar.canControl = true;
+        }
         OnClose();
         AnalyticsEvent.LogItemSuccessEvent("add oil", "ByWatch Ad");
     }
@@ -184,7 +187,10 @@ public class OilAddCanvas : SDKComponent
             Main.Sington().GetUserData().money -= moneyCount;
             // The coin buy adds moneyAwardPesent, which is 50 by default, to the fuel amount.
             OilAdder.GetSington().WatchADsdPlayerLife(moneyAwardPesent);
-            CarParkGameRule.single.userCar.canControl = true;
+            if (CarParkGameRule.single)
+            {
+                CarParkGameRule.single.userCar.canControl = true;
+            }
             OnClose();
         }
         else

@@ -167,6 +167,28 @@ public class FuelTests : GameTest
     }
 
     [Fact]
+    public void CoinAndAdRefillsOutsideTheGameCloseThePanel()
+    {
+        // A run that has not been in the in-game scene yet.
+        CarParkGameRule.single = null;
+        SceneManager.LoadScene("Garage");
+        OilAdder.GetSington().nowOil = 0;
+        Main.Sington().GetUserData().money = 6000;
+        OilAddCanvas coins = Build<OilAddCanvas>(), ad = Build<OilAddCanvas>();
+        ad.WatchReward = Make<RewardWatchAdButton>();
+        coins.gameObject.SetActive(true);
+        ad.gameObject.SetActive(true);
+        Frames(1);
+        coins.moneyBuyOil();
+        Assert.True(coins == null);
+        Assert.Equal(50f, OilAdder.GetSington().nowOil);
+
+        ad.WatchReward.OnClickWatchVideo();
+        Assert.True(ad == null);
+        Assert.Equal(100f, OilAdder.GetSington().nowOil);
+    }
+
+    [Fact]
     public void LifeRowMovesOneCellAFrameBothWays()
     {
         var go = new GameObject("Lives");
