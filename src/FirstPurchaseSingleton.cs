@@ -34,7 +34,7 @@ public class FirstPurchaseSingleton {
     /// </summary>
     public bool CheckOfferOpen(GDEUnLockItemData item)
     {
-        return PlayerPrefs.GetInt(item.Key + "_FirstPurchase" + Main.SoldSuffix, 0) == 0
+        return !Main.IsSold(item.Key + "_FirstPurchase")
             && Main.CheckUnlockItemsAvailable(item);
     }
 }

@@ -79,7 +79,7 @@ public class Main : MonoBehaviour
         string type = item.itemType != null ? item.itemType.Key : string.Empty;
         if (type == GDEItemTypeDataKeys.CashPack.ToString())
             return true;
-        if (PlayerPrefs.GetInt(item.Key + SoldSuffix, 0) == 1)
+        if (IsSold(item.Key))
             return false;
         if (type == GDEItemTypeDataKeys.RemoveAd.ToString())
             return PlayerPrefs.GetInt(RemoveAdPrefsKey, 0) == 0;
@@ -94,6 +94,11 @@ public class Main : MonoBehaviour
             return false;
         }
         return true;
+    }
+
+    public static bool IsSold(string key)
+    {
+        return PlayerPrefs.GetInt(key + SoldSuffix, 0) == 1;
     }
 
     public static void SellUnlockItems(GDEUnLockItemData item)
