@@ -67,9 +67,9 @@ public class SpecialOffserScroll : AnalyticsEvent
     {
         GDESpecialOfferData nextData = null;
         int nextIndex = 0;
-        // Visits the Count - 1 positions after preIndex in order, wrapping with modulo. With a
-        // single offer the loop never runs and the result is null.
-        for (int i = 1; i < specialOfferList.Count; i++)
+        // Visits every position after preIndex in order, wrapping with modulo, with the offer at
+        // preIndex last. So a single open offer is found again, even when it is the current one.
+        for (int i = 1; i <= specialOfferList.Count; i++)
         {
             nextIndex = (preIndex+ i) % specialOfferList.Count;
             GDESpecialOfferData nextOffer = specialOfferList[nextIndex];

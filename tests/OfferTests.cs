@@ -205,4 +205,20 @@ public class OfferTests : GameTest
         Frames(1, s.showTime + 1);
         Assert.Same(offers[2], s.currentOffsetData);
     }
+
+    [Fact]
+    public void RotationShowsTheCurrentOfferAgainWhenItIsTheOnlyOneOpen()
+    {
+        SpecialOffserScroll.hasInit = false;
+        GDEDataExtensions.TryGetCustom<GDECarData>("car5").isunlcok = true;
+        GDEDataExtensions.TryGetCustom<GDECarData>("car2").isunlcok = true;
+        var s = MakeSpecialOffer();
+        var offer3 = s.specialOfferList[2];
+        Assert.Same(offer3, s.currentOffsetData);
+        Assert.True(s.inShowing);
+
+        Frames(1, s.showTime + 1);
+        Assert.Same(offer3, s.currentOffsetData);
+        Assert.False(s.inShowing);
+    }
 }
