@@ -384,7 +384,10 @@ public class CarParkUICtrl : MonoBehaviour
     {
         print("showgameui***************");
 
-        CarParkGameRule.single.userCar.GetComponent<CarMachineCtrl>().carControlUi.gameObject.SetActive(true);
+        if(CarParkGameRule.single.userCar.GetComponent<CarMachineCtrl>().carControlUi != null)
+            CarParkGameRule.single.userCar.GetComponent<CarMachineCtrl>().carControlUi.gameObject.SetActive(true);
+        else
+            CarParkGameRule.single.truckUI.gameObject.SetActive(true);
 
         //显示隐藏控件
         for (int i = 0; i < gameUIControl.Count; i++)
@@ -397,8 +400,7 @@ public class CarParkUICtrl : MonoBehaviour
     {
         oilShowObj.destroyOilShowPanel();
 
-        // When the car has no control UI, the truck UI is hidden instead; ShowGameUI has no such
-        // fallback.
+        // When the car has no control UI, the truck UI is hidden instead, as ShowGameUI shows it.
         if(CarParkGameRule.single.userCar.GetComponent<CarMachineCtrl>().carControlUi != null)
             CarParkGameRule.single.userCar.GetComponent<CarMachineCtrl>().carControlUi.gameObject.SetActive(false);
         else

@@ -53,9 +53,9 @@ public class ShopWacthAd : SDKComponent
 		}
 
 		if (wait) {
-			// Same seconds scale as the stored deadline: day 10 at 12:00 is 864000 + 43200 =
-			// 907200.
-			float sec = (float)(lastTime - (double)(DateTime.Now.DayOfYear * 86400 + DateTime.Now.TimeOfDay.TotalSeconds));
+			// Same seconds scale as the stored deadline: seconds since 0001-01-01, so it runs on
+			// across the new year.
+			float sec = (float)(lastTime - DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond);
 			// Rounds up, so 61 seconds left shows 2.
 			int min = (int)Mathf.Ceil (sec / 60);
 			text.text = "" + min;
@@ -93,7 +93,7 @@ public class ShopWacthAd : SDKComponent
         GoogleAnalyticsV4.instance.LogEvent("Watch Free Coin Ad", "Coin Count :" + coinCount.ToString() + " --> Time : " + Time.time, "money", 0);
         Debug.Log(this.gameObject.name + "OnUnityVideoAdCompleted -> Add Coin Count :" + coinCount);
         ChangeCoin (coinCount);
-        PlayerPrefs.SetString ("LastReTime", (DateTime.Now.DayOfYear * 86400 + DateTime.Now.TimeOfDay.TotalSeconds + 10 * 60).ToString ());
+        PlayerPrefs.SetString ("LastReTime", (DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond + 10 * 60).ToString ());
 		PlayerPrefs.SetInt ("CanWatchTimes", PlayerPrefs.GetInt ("CanWatchTimes", 0) + 1);
 		// The counter resets with the lock, so the next cycle again allows three ads.
 		if (PlayerPrefs.GetInt ("CanWatchTimes", 0) >= 3) {

@@ -274,7 +274,9 @@ public class SpecialOffserScroll : AnalyticsEvent
             // Deadline written by ToggleShowingAndWaiting. The default "0" counts as already
             // passed.
             nextTargetTime = float.Parse(PlayerPrefs.GetString("futureTime_30min", "0"));
-            currentOffsetData = GetNextAvailableData(preShowOffrerIndex);
+            // Searching from one before the stored index finds the stored offer first while it
+            // still qualifies.
+            currentOffsetData = GetNextAvailableData(preShowOffrerIndex - 1);
             UpdateTimeValue(currentOffsetData);
             // If the deadline has passed, CheckChangeState has already switched state. Otherwise
             // the stored state is redrawn without touching the deadline.

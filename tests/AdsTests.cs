@@ -24,7 +24,7 @@ public class AdsTests : GameTest
 
     static double Now()
     {
-        return DateTime.Now.DayOfYear * 86400 + DateTime.Now.TimeOfDay.TotalSeconds;
+        return DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond;
     }
 
     [Fact]

@@ -170,6 +170,18 @@ public class HudTests : GameTest
     }
 
     [Fact]
+    public void BusRunInACarWithoutControlUiShowsTheTruckUi()
+    {
+        Scene();
+        rule.userCar.GetComponent<CarMachineCtrl>().carControlUi = null;
+        rule.truckUI = Go("TruckUI", false).transform;
+        ui.goNextSationEvent();
+        Frames(40);
+        Assert.True(rule.truckUI.gameObject.activeSelf);
+        Assert.True(ui.enginStarButton.activeSelf);
+    }
+
+    [Fact]
     public void StopCarZeroesSpeedAndVelocity()
     {
         Scene();

@@ -162,6 +162,7 @@ public class OfferTests : GameTest
         Object.Destroy(s.gameObject);
         var again = MakeSpecialOffer();
         Assert.Equal(deadline, again.nextTargetTime);
+        Assert.Equal(s.currentOffsetData.Key, again.currentOffsetData.Key);
         Assert.False(again.inShowing);
 
         Frames(1, again.waitTime + 1);

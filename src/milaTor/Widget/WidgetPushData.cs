@@ -44,8 +44,8 @@ namespace milaTor.Widget
 
 
 
-        public string ToString(){
-            return string.Format("{0}, {1}, {2}, {3}", this.id, isPlayHideTween, lastActive, lastInteractive, firstChild);
+        public override string ToString(){
+            return string.Format("{0}, {1}, {2}, {3}, {4}, {5}", this.id, isPlayHideTween, lastActive, lastInteractive, firstChild, isPlayShowTween);
         }
     }
 }
