@@ -441,7 +441,7 @@ public class CarParkUICtrl : MonoBehaviour
         //解锁金币大于配置,并没有解锁全部车辆的情况下
         if (Main.Sington().GetUserData().money >= unlockPrice && PlayerPrefs.GetInt("canunlock") == 0)
         {
-            GameObject freeTipsCtrl = Instantiate(freeTipsPrefabs);
+            Instantiate(freeTipsPrefabs);
         }
     }
 

@@ -286,8 +286,7 @@ public class Cover : SDKComponent
     }
     public void OpenInfo()
     {
-        
-        GameObject obj = (GameObject)Instantiate(Resources.Load("InfoContact"));
+        Instantiate(Resources.Load("InfoContact"));
     }
     public bool flag;
     /// <summary>

@@ -51,7 +51,7 @@ public class LifeSlider : MonoBehaviour
     }
     public void OnBuy()
     {
-        GameObject obj = (GameObject)Instantiate(Resources.Load("PPAddCanvas"));
+        Instantiate(Resources.Load("PPAddCanvas"));
     }
     public void SetPesent(int pecent)
     {
@@ -82,7 +82,7 @@ public class LifeSlider : MonoBehaviour
             if (Add == 1&&cells[i].enabled==false)
             {
                 cells[i].enabled = true;
-                cells[i].transform.DOScale(new Vector3(1, 1, 1), 1);
+                cells[i].transform.DOScale(Vector3.one, 1);
                 NotificationCenter.DefaultCenter.PostNotification(this, "CheckBuyState");
                 break;
             }
@@ -90,14 +90,14 @@ public class LifeSlider : MonoBehaviour
             {
                 if (cells[cells.Length-1].enabled == true)
                 {
-                    cells[cells.Length - 1].transform.DOScale(new Vector3(0, 0, 0), 1);
+                    cells[cells.Length - 1].transform.DOScale(Vector3.zero, 1);
                     cells[cells.Length - 1].enabled = false;
                     NotificationCenter.DefaultCenter.PostNotification(this, "CheckBuyState");
                     break;
                 }
                 else if (cells[i].enabled == false&&i-1>=0)
                 {
-                    cells[i-1].transform.DOScale(new Vector3(0, 0, 0), 1);
+                    cells[i-1].transform.DOScale(Vector3.zero, 1);
                     cells[i - 1].enabled = false;
                     NotificationCenter.DefaultCenter.PostNotification(this, "CheckBuyState");
                     break;

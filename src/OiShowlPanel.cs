@@ -38,7 +38,7 @@ public class OiShowlPanel : MonoBehaviour
     {
         // isFree also acts as the "keep updating" flag. It becomes false in level mode or once
         // fuel is unlimited, and Update then returns at once.
-        isFree = ModeInfo.GetSington().gameMode == NowGameMode.LevelMode ? false : true;
+        isFree = ModeInfo.GetSington().gameMode != NowGameMode.LevelMode;
         if (!isFree)
         {
             // In level mode the gauge is shrunk to zero scale rather than deactivated, and nothing
@@ -209,7 +209,7 @@ public class OiShowlPanel : MonoBehaviour
     /// </summary>
     public void OnBuyOil()
     {
-        GameObject obj = (GameObject)Instantiate(Resources.Load("OilAddCanvas"));
+        Instantiate(Resources.Load("OilAddCanvas"));
         if (isIngame)
         {
             oilImageUiTween.SetShow();

@@ -184,13 +184,11 @@ public class SpecialOffserScroll : AnalyticsEvent
                 break;
             }
         }
-        bool temp;
         for ( i = 0; i < layouts.Count; i++)
         {
-            temp = currentLayout == layouts[i];
-            if (!temp)
+            if (currentLayout != layouts[i])
             {
-                layouts[i].ToggleLayout(temp);
+                layouts[i].ToggleLayout(false);
             }
         }
         currentLayout.ToggleLayout(true);
@@ -202,9 +200,9 @@ public class SpecialOffserScroll : AnalyticsEvent
         float totalPrice=0;
         for (int j = 0; j < texts.Count; j++)
         {
-            GDEUnLockItemData temData=new GDEUnLockItemData();
-            GDEDataManager.DataDictionary.TryGetCustom<string, object, GDEUnLockItemData>(offer.items[j].Key,out temData);//get RPData
-            totalPrice += !string.IsNullOrEmpty(UnlockTypePanel.GetPriceRemove(temData.usd).ToString()) ? UnlockTypePanel.GetPriceRemove(temData.usd) : 0;
+            GDEUnLockItemData itemData;
+            GDEDataManager.DataDictionary.TryGetCustom<string, object, GDEUnLockItemData>(offer.items[j].Key,out itemData);
+            totalPrice += UnlockTypePanel.GetPriceRemove(itemData.usd);
         }
 
         // The larger of the summed price and lowestPrice is shown as the old price. Example: items

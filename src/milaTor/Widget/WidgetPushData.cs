@@ -38,8 +38,7 @@ namespace milaTor.Widget
         /// </summary>
         public Widget Push()
         {
-            var result = wSingleton<WidgetManager>.Instance.Push(id, isPlayHideTween, lastActive, lastInteractive, firstChild, isPlayShowTween, false);
-            return result;
+            return wSingleton<WidgetManager>.Instance.Push(id, isPlayHideTween, lastActive, lastInteractive, firstChild, isPlayShowTween, false);
         }
 
 
