@@ -61,15 +61,15 @@ public class BuyCarItemView : EnhancedScrollerCellView {
     {
         // This is the index to jump to so the clicked cell ends up in the centre slot; a negative
         // result wraps forward by the total cell count.
-        int ay = dataIndex - parentEnhancedScroller.centerNumber;
-        if (ay < 0)
+        int jumpIndex = dataIndex - parentEnhancedScroller.centerNumber;
+        if (jumpIndex < 0)
         {
-            ay = dataIndex - parentEnhancedScroller.centerNumber + parentEnhancedScroller.NumberOfCells;
+            jumpIndex = dataIndex - parentEnhancedScroller.centerNumber + parentEnhancedScroller.NumberOfCells;
         }
         // The number is copied now because the cell can be recycled and given another number
         // before the tween finishes.
         this._number = this.number;
-        parentEnhancedScroller.JumpToDataIndex(ay, 0, 0, true, EnhancedScroller.TweenType.linear, 0.2f, JumpOver);
+        parentEnhancedScroller.JumpToDataIndex(jumpIndex, 0, 0, true, EnhancedScroller.TweenType.linear, 0.2f, JumpOver);
 
     }
     /// <summary>

@@ -145,14 +145,14 @@ public class CarItemsView : EnhancedScrollerCellView {
     {
         // Same centring calculation as in the car list: a negative index wraps forward by the
         // total cell count.
-        int ay = dataIndex - parentEnhancedScroller.centerNumber;
-        if (ay < 0)
+        int jumpIndex = dataIndex - parentEnhancedScroller.centerNumber;
+        if (jumpIndex < 0)
         {
-            ay = dataIndex - parentEnhancedScroller.centerNumber + parentEnhancedScroller.NumberOfCells;
+            jumpIndex = dataIndex - parentEnhancedScroller.centerNumber + parentEnhancedScroller.NumberOfCells;
         }
         // Copied before the tween because the cell may be recycled while it runs.
         this._number = this.number;
-        parentEnhancedScroller.JumpToDataIndex(ay, 0, 0, true, EnhancedScroller.TweenType.linear, 0.2f, JumpOver);
+        parentEnhancedScroller.JumpToDataIndex(jumpIndex, 0, 0, true, EnhancedScroller.TweenType.linear, 0.2f, JumpOver);
 
     }
     /// <summary>

@@ -25,8 +25,8 @@ public class FirstPurchaseCheckButton : MonoBehaviour {
     {
         // FindObjectsOfType skips inactive objects, so a button that is already hidden is never
         // shown again by this method.
-        var los = Object.FindObjectsOfType<FirstPurchaseCheckButton>();
-        foreach (var item in los)
+        var buttons = Object.FindObjectsOfType<FirstPurchaseCheckButton>();
+        foreach (var item in buttons)
         {
             item.CheckButtonState();
         }

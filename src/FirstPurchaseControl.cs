@@ -50,11 +50,11 @@ public class FirstPurchaseControl : MonoBehaviour {
         // is not in the scene, the cars are read straight from the data.
         if (item.itemType.Key == "Vehicle")
         {
-            Garage gg = FindObjectOfType<Garage>();
+            Garage garage = FindObjectOfType<Garage>();
             List<GameDataEditor.GDECarData> cars = null;
-            if (gg != null)
+            if (garage != null)
             {
-                cars = gg.cars;
+                cars = garage.cars;
             }
             else
             {
@@ -115,14 +115,14 @@ public class FirstPurchaseControl : MonoBehaviour {
     /// </summary>
     public void CarReward(string carkey)
     {
-        Garage gg = FindObjectOfType<Garage>();
-        if (gg != null)
+        Garage garage = FindObjectOfType<Garage>();
+        if (garage != null)
         {
-            for (int j = 0; j < gg.cars.Count; j++)
+            for (int j = 0; j < garage.cars.Count; j++)
             {
-                if (gg.cars[j].Key == carkey)
+                if (garage.cars[j].Key == carkey)
                 {
-                    gg.cars[j].isunlcok = true;
+                    garage.cars[j].isunlcok = true;
                     NotificationCenter.DefaultCenter.PostNotification(this, "FreashPage");
                     break;
                 }
@@ -177,8 +177,7 @@ public class FirstPurchaseControl : MonoBehaviour {
             }
             else if (item.itemType.Key == GameDataEditor.GDEItemTypeDataKeys.Vehicle.ToString())
             {
-                List<GameDataEditor.GDECarData> cars = null;
-                cars = GDEDataExtensions.GetDataList<GameDataEditor.GDECarData>();
+                List<GameDataEditor.GDECarData> cars = GDEDataExtensions.GetDataList<GameDataEditor.GDECarData>();
 
                 for (int i = 0; i < cars.Count; i++)
                 {

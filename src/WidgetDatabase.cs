@@ -20,14 +20,14 @@ public class WidgetDatabase : ScriptableObject
         }
     }
 
-    public void Add(WidgetData npc)
+    public void Add(WidgetData data)
     {
-        database.Add(npc);
+        database.Add(data);
     }
 
-    public void Remove(WidgetData npc)
+    public void Remove(WidgetData data)
     {
-        database.Remove(npc);
+        database.Remove(data);
     }
 
     public void RemoveAt(int index)
