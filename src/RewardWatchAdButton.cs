@@ -29,7 +29,6 @@ public class RewardWatchAdButton : SDKComponent {
 
     public GameObject hasAdShow;
     public GameObject noAdShow;
-    #region MyRegion
     void Awake()
 	{
 		SetAdState();
@@ -121,5 +120,4 @@ public class RewardWatchAdButton : SDKComponent {
 			finishWatchAdActionButton (this);
 		}
 	}
-    #endregion
 }
