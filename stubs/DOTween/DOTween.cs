@@ -18,7 +18,7 @@ namespace DG.Tweening
         internal bool ignoreTimeScale, started, killed;
         internal Sequence owner;            // set when appended to a sequence
         internal TweenCallback onComplete;
-        float elapsed, at = -1f;
+        float elapsed, seekedTime = -1f;
         int passedLoops;
 
         public void Kill() { killed = true; }
@@ -44,8 +44,8 @@ namespace DG.Tweening
         {
             if (!started) { started = true; Begin(); }
             bool done = loops >= 0 && t >= duration * loops;
-            if (t == at) return done;
-            at = t;
+            if (t == seekedTime) return done;
+            seekedTime = t;
             float local = duration;
             if (!done && duration > 0f)
             {

@@ -40,8 +40,7 @@ namespace GameDataEditor
             JsonDocumentOptions options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
             using (JsonDocument doc = JsonDocument.Parse(asset.text, options))
             {
-                Dictionary<string, object> all = (Dictionary<string, object>)ToValue(doc.RootElement);
-                dataDictionary = all;
+                dataDictionary = (Dictionary<string, object>)ToValue(doc.RootElement);
                 fileOrder.Clear();
                 foreach (JsonProperty p in doc.RootElement.EnumerateObject()) fileOrder.Add(p.Name);
             }

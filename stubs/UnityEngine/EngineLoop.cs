@@ -116,26 +116,26 @@ namespace UnityEngine
         internal static void SendMessageTo(Component target, string name, object value)
         {
             Type type = target.GetType();
-            if (!s_Targets.TryGetValue((type, name), out MethodInfo[] ms))
+            if (!s_Targets.TryGetValue((type, name), out MethodInfo[] byParamCount))
             {
-                ms = new MethodInfo[2];
-                for (Type t = type; ms[0] == null && ms[1] == null && t != typeof(Object); t = t.BaseType)
+                byParamCount = new MethodInfo[2];
+                for (Type t = type; byParamCount[0] == null && byParamCount[1] == null && t != typeof(Object); t = t.BaseType)
                     foreach (MethodInfo mi in t.GetMethods(Declared))
                     {
                         int n = mi.Name == name ? mi.GetParameters().Length : -1;
-                        if (n == 0 || n == 1) ms[n] = ms[n] ?? mi;
+                        if (n == 0 || n == 1) byParamCount[n] = byParamCount[n] ?? mi;
                     }
-                s_Targets[(type, name)] = ms;
+                s_Targets[(type, name)] = byParamCount;
             }
-            MethodInfo one = ms[1];
-            bool fits = one != null && (value == null || one.GetParameters()[0].ParameterType.IsInstanceOfType(value));
-            if (fits && (value != null || ms[0] == null))
+            MethodInfo oneArg = byParamCount[1];
+            bool fits = oneArg != null && (value == null || oneArg.GetParameters()[0].ParameterType.IsInstanceOfType(value));
+            if (fits && (value != null || byParamCount[0] == null))
             {
-                Type pt = one.GetParameters()[0].ParameterType;
-                Invoke(one, target, new[] { value ?? (pt.IsValueType ? Activator.CreateInstance(pt) : null) });
+                Type paramType = oneArg.GetParameters()[0].ParameterType;
+                Invoke(oneArg, target, new[] { value ?? (paramType.IsValueType ? Activator.CreateInstance(paramType) : null) });
             }
-            else if (ms[0] != null) Invoke(ms[0], target, null);
-            else if (one != null) Invoke(one, target, new[] { value });
+            else if (byParamCount[0] != null) Invoke(byParamCount[0], target, null);
+            else if (oneArg != null) Invoke(oneArg, target, new[] { value });
         }
 
         static void Invoke(MethodInfo m, object target, object[] args)
