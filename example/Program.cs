@@ -21,7 +21,7 @@ static class Program
 
     static void Main()
     {
-        SceneManagerLoad("Cover");
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Cover");
         var canvas = new GameObject("Canvas");
         canvas.SetActive(false);
         Add<WidgetManager>("WidgetManager", canvas.transform);
@@ -63,11 +63,6 @@ static class Program
         Press("Unlock with 3000 coins, having " + global::Main.Sington().GetUserData().money, cover.OnCashBuy);
         Press("Unlock with real money (the store answers unpaid)", cover.OnRealMoneyBuy);
         Press("Free mode", cover.OnFreeMode);
-    }
-
-    static void SceneManagerLoad(string scene)
-    {
-        UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
     }
 
     static void Press(string button, Action press)

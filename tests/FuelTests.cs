@@ -13,7 +13,8 @@ public class FuelTests : GameTest
         void OnBuyOil() { posts++; }
     }
 
-    // An inactive T with every GameObject/Text/Image slot filled, as the scene would link them.
+    // An inactive T with every GameObject/Text/Image slot filled, as the scene would link them (but
+    // oilTipObj, which the panel makes itself).
     static T Build<T>() where T : Component
     {
         var go = new GameObject(typeof(T).Name);

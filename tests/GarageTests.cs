@@ -137,8 +137,7 @@ public class GarageTests : GameTest
     [Fact]
     public void LockedPaintBoughtWithEnoughCoins()
     {
-        Garage g;
-        var cell = LockedPaintCell(out g);
+        var cell = LockedPaintCell(out _);
         var paint = cell._data;
         Money = paint.money + 5;
         cell.OnClick();
@@ -154,8 +153,7 @@ public class GarageTests : GameTest
     [Fact]
     public void TooFewCoinsOpensTheCashDialog()
     {
-        Garage g;
-        var cell = LockedPaintCell(out g);
+        var cell = LockedPaintCell(out _);
         Money = cell._data.money - 1;
         cell.OnClick();
         Object.FindObjectOfType<WatchAdToUnlockItem>().Yes();
@@ -168,8 +166,7 @@ public class GarageTests : GameTest
     [Fact]
     public void AdUnlocksThePaintFree()
     {
-        Garage g;
-        var cell = LockedPaintCell(out g);
+        var cell = LockedPaintCell(out _);
         Money = 0;
         cell.OnClick();
         Object.FindObjectOfType<WatchAdToUnlockItem>().WatchAd();

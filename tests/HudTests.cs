@@ -20,7 +20,7 @@ public class HudTests : GameTest
         return go;
     }
 
-    // Builds the "ingame" scene and runs its first frame.
+    // Builds what the "ingame" scene holds (without loading it) and runs its first frame.
     void Scene()
     {
         stops.Clear();
