@@ -42,7 +42,7 @@ public static class GDEDataExtensions
         if (dict == null || key == null || !dict.TryGetValue(key, out raw))
             return false;
 
-        Dictionary<string, object> fields = (object)raw as Dictionary<string, object>;
+        Dictionary<string, object> fields = raw as Dictionary<string, object>;
         string schema;
         if (fields == null || (fields.TryGetString("_gdeSchema", out schema) && schema != SchemaOf<T>()))
             return false;
@@ -93,12 +93,12 @@ public static class GDEDataExtensions
         if (list == null)
             return -1;
         int index = list.IndexOf(element);
-        IGDEData data = (object)element as IGDEData;
+        IGDEData data = element as IGDEData;
         if (index >= 0 || data == null)
             return index;
         for (int i = 0; i < list.Count; i++)
         {
-            IGDEData other = (object)list[i] as IGDEData;
+            IGDEData other = list[i] as IGDEData;
             if (other != null && other.Key == data.Key)
                 return i;
         }
