@@ -21,12 +21,12 @@ public class CarMachineCtrl : MonoBehaviour
             return;
         }
         bool shown = carControlUi == null || carControlUi.gameObject.activeSelf;
-        int n = Mathf.Clamp(PlayerPrefs.GetInt("CtrlType"), 0, controlUis.Count - 1);
+        int chosen = Mathf.Clamp(PlayerPrefs.GetInt("CtrlType"), 0, controlUis.Count - 1);
         for (int i = 0; i < controlUis.Count; i++)
         {
             controlUis[i].gameObject.SetActive(false);
         }
-        carControlUi = controlUis[n];
+        carControlUi = controlUis[chosen];
         carControlUi.gameObject.SetActive(shown);
     }
 }

@@ -30,21 +30,21 @@ public class MapSelectCreater : MonoBehaviour
     // Shows the point of the bus's next stop, or of the chosen one.
     public void refreshMiniMapPoint(bool busNextStop)
     {
-        int n = busNextStop ? BusMissionManage.single.nextIndex : currentMissionNum;
+        int shownIndex = busNextStop ? BusMissionManage.single.nextIndex : currentMissionNum;
         for (int i = 0; i < miniMapPoints.Count; i++)
         {
-            miniMapPoints[i].SetActive(i == n);
+            miniMapPoints[i].SetActive(i == shownIndex);
         }
     }
 
     // Centres the map on the stop the bus stands at.
     public void initMapPosition()
     {
-        int n = BusMissionManage.single.nowIndex;
-        if (mapContent != null && n < miniMapPoints.Count)
+        int busStop = BusMissionManage.single.nowIndex;
+        if (mapContent != null && busStop < miniMapPoints.Count)
         {
-            var p = miniMapPoints[n].transform.localPosition;
-            mapContent.localPosition = new Vector3(-p.x, -p.y, 0);
+            var point = miniMapPoints[busStop].transform.localPosition;
+            mapContent.localPosition = new Vector3(-point.x, -point.y, 0);
         }
     }
 }
