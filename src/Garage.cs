@@ -42,7 +42,8 @@ public class Garage : MonoBehaviour
 
     void Update()
     {
-        // The scrollers fill their lists in their own Start, so the first jump waits for a frame.
+        // The scrollers fill their lists in their own Start, so the first jump waits for Update, which
+        // runs after every Start.
         if (!jumped)
         {
             jumped = true;

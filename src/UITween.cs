@@ -46,13 +46,16 @@ public class UITween : MonoBehaviour
     }
 
     /// <summary>
-    /// immediately skips the hide tween (a show is always at once).
+    /// immediately is not read: a show is always at once.
     /// </summary>
     public static void ShowTween(string id, bool immediately = false)
     {
         foreach (var t in WithId(id)) t.Show();
     }
 
+    /// <summary>
+    /// immediately skips the hide tween.
+    /// </summary>
     public static void HideTween(string id, bool immediately = false)
     {
         foreach (var t in WithId(id))
