@@ -132,8 +132,7 @@ public class OiShowlPanel : MonoBehaviour
 
     public void FreshData()
     {
-        float cool = OilAdder.GetSington().remainAddoilTime;
-        OilAdder.GetSington().SetTime(remainText, cool);
+        OilAdder.GetSington().SetTime(remainText, OilAdder.GetSington().remainAddoilTime);
         oilPesentNum = OilAdder.GetSington().OilPesent();
         pesentText.text = Mathf.RoundToInt( oilPesentNum).ToString()+"%";
         pesentImage.fillAmount = oilPesentNum / 100f;

@@ -72,7 +72,7 @@ public class OilAddCanvas : SDKComponent
         {
             watchAdAwardPesentText.text = watchAdAwardPesent.ToString()+"%";
         }
-        realMoneyText.text = oilPrice.ToString();
+        realMoneyText.text = oilPrice;
     }
     void GoShop()
     {
